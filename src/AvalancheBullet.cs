@@ -1,0 +1,89 @@
+using UnityEngine;
+
+public class AvalancheBullet : MonoBehaviour
+{
+
+    private Transform target;
+
+    public float speed = 70f;
+    public GameObject ImpactEffect;
+    public int damage = 20;
+
+    public void Seek(Transform _target)
+    {
+        target = _target;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // If the target was destroyed in flight, the bullet is removed without dealing damage.
+        if (target == null)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
+        Vector3 dir = target.position - transform.position;
+        float distencethisframe = speed * Time.deltaTime;
+
+        // The bullet hits once the remaining distance fits in this frame's step, so it never
+        // overshoots. At speed 70 and a 0.02 s frame, the step is 1.4 units.
+        if (dir.magnitude <= distencethisframe)
+        {
+            HitTarget();
+            return;
+        }
+
+        transform.Translate(dir.normalized * distencethisframe, Space.World);
+    }
+
+    void HitTarget()
+    {
+        GameObject effectIns = (GameObject) Instantiate(ImpactEffect, transform.position, transform.rotation);
+        Destroy(effectIns, 2f);
+
+        Damage(target);
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// Every enemy component found on the target takes the damage. Helicopter is included here.
+    /// </summary>
+    void Damage(Transform enemy)
+    {
+        Enemy e = enemy.GetComponent<Enemy>();
+        askerEnemy askere = enemy.GetComponent<askerEnemy>();
+        EnemyPower ep = enemy.GetComponent<EnemyPower>();
+        Tank tank = enemy.GetComponent<Tank>();
+        Helicopter helicopter = enemy.GetComponent<Helicopter>();
+        if (e != null)
+        {
+            e.TakeDamage(damage);
+        }
+
+        if (askere != null)
+        {
+            askere.TakeDamage(damage);
+        }
+
+        if (ep != null)
+        {
+            ep.TakeDamage(damage);
+
+        }
+
+        if (tank != null)
+        {
+            tank.TakeDamage(damage);
+
+        }
+
+        if (helicopter != null)
+        {
+            helicopter.TakeDamage(damage);
+
+        }
+    }
+    
+}
