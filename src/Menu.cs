@@ -3,6 +3,8 @@ using UnityEngine;
 public class Menu : MonoBehaviour
 {
     public static int bolum = 0;
+    // The wave target that LevelController's levelN handler gives level N.
+    static readonly int[] waveBitis = { 10, 13, 15, 17, 20, 13, 15, 17, 20, 22, 15, 17, 20, 22, 24 };
     public SceneFader sceneFader;
     public GameObject pause;
 
@@ -30,12 +32,15 @@ public class Menu : MonoBehaviour
         if (LevelController.level == 0)
         {
             LevelController.level = 1;
+            LevelController.sonlevel = 1;
+            LevelController.levelWaveBitis = waveBitis[0];
             sceneFader.FadeTo(LevelController.level);
         }
         else
         {
             LevelController.level = LevelController.sonlevel;
             LevelController.gecis = LevelController.sonlevel - 1;
+            LevelController.levelWaveBitis = waveBitis[LevelController.level - 1];
             sceneFader.FadeTo(LevelController.level);
         }
     }
@@ -73,6 +78,7 @@ public class Menu : MonoBehaviour
         WaveSpawner.won = true;
         LevelController.level++;
         LevelController.sonlevel = LevelController.level;
+        LevelController.levelWaveBitis = waveBitis[LevelController.level - 1];
         sceneFader.FadeTo(LevelController.level);
     }
 
