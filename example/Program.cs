@@ -25,6 +25,13 @@ public static class Host
         PlayerPrefs.File = prefsFile;
         Engine.BuildScene = Scenes.Build;
         Engine.Load(0);
+        Run(0);
+    }
+
+    // As in Unity, no input comes before a new scene's first frame.
+    static void Run(int frames)
+    {
+        for (int i = 0; (i < frames || !Engine.sceneStarted) && !Application.quitRequested; i++) Engine.Frame();
     }
 
     public static string Command(string line)
@@ -38,7 +45,7 @@ public static class Host
             case "mouse": return Mouse(arg);
             case "show": return Show();
             case "wait" when float.TryParse(arg, out var seconds):
-                for (int i = 0; i < Math.Round(seconds / Engine.frame) && !Application.quitRequested; i++) Engine.Frame();
+                Run((int)Math.Round(seconds / Engine.frame));
                 return "";
         }
         return "unknown command: " + line + "\n";

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -142,16 +143,21 @@ public class LevelTests
         Assert.Equal(aims, shooter.target == helicopter.transform);
     }
 
-    [Fact]
-    public void ABulletWhoseTargetIsGoneDealsNoDamage()
+    [Theory]
+    [InlineData("Bullet")]
+    [InlineData("AvalancheBullet")]
+    [InlineData("Rocket")]
+    public void AShotWhoseTargetIsGoneDealsNoDamage(string shot)
     {
         Level(1);
         var enemy = Spawn(0, 30);
-        var prefab = Get<Shop>("Shop").StandartTurret.Prefab.GetComponent<MachineGunTurret>().bulletPreFabs;
-        Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<Bullet>().Seek(enemy.transform);
+        var prefabs = Engine.Roots.First(g => g.name == "Prefabs").transform;
+        var prefab = Enumerable.Range(0, prefabs.childCount).Select(prefabs.GetChild).First(t => t.name == shot).gameObject;
+        dynamic shell = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponents<MonoBehaviour>()[0];
+        shell.Seek(enemy.transform);
         Object.Destroy(enemy);
         Wait(1);
-        Assert.False(Shown("Bullet") || Shown("Effect"));
+        Assert.False(Shown(shot) || Shown("Effect"));
         Assert.Equal(350, PlayerStats.money);
     }
 
@@ -160,6 +166,7 @@ public class LevelTests
     {
         Level(1);
         var enemy = Spawn(3, 30).GetComponent<Tank>();
+        enemy.TakeDamage(300);
         enemy.TakeDamage(300);
         enemy.TakeLaserDamage(300);
         Wait(0.02f);
@@ -212,7 +219,10 @@ public class LevelTests
         Assert.Equal(0, WaveSpawner.Lives);
         Assert.False(Shown("WonPanel"));
         Assert.DoesNotContain("veri1=1", Saved);
-        Wait(10);
+        Wait(3.2f);
+        Assert.True(WaveSpawner.Lives > 0);
+        Assert.False(Shown("WonPanel"));
+        Wait(7);
         Assert.True(Shown("WonPanel"));
         Assert.Contains("veri1=1", Saved);
         Do("click Menu.continuewon");

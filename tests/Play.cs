@@ -26,7 +26,6 @@ static class Play
         Base.basetrue = WaveSpawner.won = false;
         NodeUI.a = 0;
         Host.Start(Prefs);
-        Wait(0.02f);
     }
 
     // Level n from the main menu's level select, with the level before it won.

@@ -13,6 +13,8 @@ namespace UnityEngine
         // The host builds the scene of a build index: its objects, wired as the Inspector would.
         public static Action<int> BuildScene;
         public static int scene = -1;
+        // False from a scene's load until its first frame has run.
+        public static bool sceneStarted;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static double gameTime, fixedTime;
         internal static int? pending;
@@ -28,6 +30,7 @@ namespace UnityEngine
             objects.Clear();
             doomed.Clear();
             pending = null;
+            sceneStarted = false;
             scene = buildIndex;
             BuildScene(buildIndex);
             foreach (var go in Roots) Awake(go);
@@ -70,6 +73,7 @@ namespace UnityEngine
             foreach (var b in Started()) b.RunCoroutines();
             foreach (var b in Started()) b.RunInvokes();
             foreach (var b in Started()) Call(b, "OnGUI");
+            sceneStarted = true;
             foreach (var d in doomed.FindAll(d => d.due <= gameTime + 1e-6))
             {
                 doomed.Remove(d);
