@@ -33,10 +33,10 @@ namespace UnityEngine
             sceneStarted = false;
             scene = buildIndex;
             BuildScene(buildIndex);
-            foreach (var go in Roots) Awake(go);
+            Awake();
         }
 
-        internal static void Awake(GameObject root)
+        internal static void Awake(GameObject root = null)
         {
             foreach (var b in Live(root)) Wake(b);
         }
