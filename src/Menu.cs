@@ -3,8 +3,9 @@ using UnityEngine;
 public class Menu : MonoBehaviour
 {
     public static int bolum = 0;
-    // The wave target that LevelController's levelN handler gives level N.
+    // The wave target and the gecis that LevelController's levelN handler gives level N.
     static readonly int[] waveBitis = { 10, 13, 15, 17, 20, 13, 15, 17, 20, 22, 15, 17, 20, 22, 24 };
+    static readonly int[] gecis = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 8, 9, 10, 11, 12, 13 };
     public SceneFader sceneFader;
     public GameObject pause;
 
@@ -28,7 +29,7 @@ public class Menu : MonoBehaviour
     {
         SesKod.ButtonClicSes = true;
         // Level 0 means no level was chosen this session, so play starts at 1. Otherwise it
-        // resumes sonlevel, with gecis one below it.
+        // resumes sonlevel.
         if (LevelController.level == 0)
         {
             LevelController.level = 1;
@@ -39,7 +40,7 @@ public class Menu : MonoBehaviour
         else
         {
             LevelController.level = LevelController.sonlevel;
-            LevelController.gecis = LevelController.sonlevel - 1;
+            LevelController.gecis = gecis[LevelController.level - 1];
             LevelController.levelWaveBitis = waveBitis[LevelController.level - 1];
             sceneFader.FadeTo(LevelController.level);
         }
@@ -76,9 +77,12 @@ public class Menu : MonoBehaviour
         SesKod.ButtonClicSes = true;
         Time.timeScale = 1;
         WaveSpawner.won = true;
+        // Level 15 is the last, so after it comes the main menu.
+        if (LevelController.level == waveBitis.Length) { menu(); return; }
         LevelController.level++;
         LevelController.sonlevel = LevelController.level;
         LevelController.levelWaveBitis = waveBitis[LevelController.level - 1];
+        LevelController.gecis = gecis[LevelController.level - 1];
         sceneFader.FadeTo(LevelController.level);
     }
 

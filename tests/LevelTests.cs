@@ -232,6 +232,18 @@ public class LevelTests
         Wait(1.1f);
         Assert.Equal(2, Engine.scene);
         Assert.Equal(13, LevelController.levelWaveBitis);
+        Assert.Equal(1, LevelController.gecis);
+
+        // After the last level comes the main menu, whose Play resumes level 15.
+        Level(15);
+        LevelController.levelWaveBitis = 0;
+        Wait(0.02f);
+        Do("click Menu.nextlevel1");
+        Wait(1.1f);
+        Assert.Equal(0, Engine.scene);
+        Do("click Menu.play");
+        Wait(1.1f);
+        Assert.Equal(15, Engine.scene);
     }
 
     [Fact]
