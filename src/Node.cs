@@ -40,6 +40,8 @@ public class Node : MonoBehaviour
           a++;
         if (a>=2)
         {
+        if (EventSystem.current.IsPointerOverGameObject())
+            return;
         // An occupied tile is selected for upgrade or sale instead of being built on.
         if (turret != null)
         {
@@ -50,8 +52,6 @@ public class Node : MonoBehaviour
             return;
 
         BuildTurret(buildManager.GetTurretBluePrint());
-        if (EventSystem.current.IsPointerOverGameObject())
-            return;
         }
       
     }
@@ -104,6 +104,7 @@ public class Node : MonoBehaviour
         // turret still refers to the destroyed object, but Unity's null check treats it as null,
         // so the tile can be built on again.
         turretBlueprint = null;
+        isUpgraded = false;
         isSelled = true;
     }
 
@@ -112,9 +113,9 @@ public class Node : MonoBehaviour
         if (!buildManager.CanBuild)
             return;
 
-                rend.material.color = hovercolor;
         if (EventSystem.current.IsPointerOverGameObject())
             return;
+                rend.material.color = hovercolor;
 
        
     }

@@ -105,6 +105,16 @@ public class LevelTests
         Assert.Equal(312, PlayerStats.money);
         Build("SelecetStandartTurret", "Node1");
         Assert.True(Shown("Machine Gun"));
+        // A sold upgraded turret leaves a node whose next turret can be upgraded.
+        Do("click NodeUI.Upgrade");
+        Do("mouse Node1");
+        Do("click NodeUI.Sell");
+        Do("click NodeUI.Sell");
+        Wait(0.02f);
+        Build("SelecetStandartTurret", "Node1");
+        Do("mouse Node1");
+        Do("mouse Node1");
+        Assert.Equal("60", Get<Text>("UpgradeCost").text);
     }
 
     [Theory]
