@@ -20,7 +20,6 @@ public class FPSDisplay : MonoBehaviour
         style.fontSize = h * 2 / 75;
         style.normal.textColor = Color.blue;
         float a = 1.0f / deltaTime;
-        a %= 100f;
         string text = string.Format("            FPS:" + a.ToString("0."));
         GUI.Label(rect, text, style);
     }
