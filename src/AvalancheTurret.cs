@@ -23,7 +23,7 @@ public class AvalancheTurret : MonoBehaviour
         // Targets are re-chosen every 0.5 s, so a target can be up to half a second stale.
         // Update's null check catches targets destroyed in between.
         InvokeRepeating("UpdateTarget", 0f, 0.5f);
-        GameObject effectIns = (GameObject)Instantiate(buildeffects, transform.position, Quaternion.identity);
+        GameObject effectIns = Instantiate(buildeffects, transform.position, Quaternion.identity);
 
         Destroy(effectIns, 5f);
     }
@@ -94,7 +94,7 @@ public class AvalancheTurret : MonoBehaviour
 
     void Shoot()
     {
-        GameObject bulletGo = (GameObject) Instantiate(bulletPreFabs, firepoint.position, firepoint.rotation);
+        GameObject bulletGo = Instantiate(bulletPreFabs, firepoint.position, firepoint.rotation);
         AvalancheBullet bullet = bulletGo.GetComponent<AvalancheBullet>();
 
         // The sound request is only raised when the prefab carries an AvalancheBullet.

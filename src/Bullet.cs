@@ -40,7 +40,7 @@ public class Bullet : MonoBehaviour
 
     void HitTarget()
     {
-        GameObject effectIns = (GameObject) Instantiate(ImpactEffect, transform.position, transform.rotation);
+        GameObject effectIns = Instantiate(ImpactEffect, transform.position, transform.rotation);
         Destroy(effectIns, 2f); 
         
         Damage(target);

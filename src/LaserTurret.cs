@@ -23,7 +23,7 @@ public class LaserTurret : MonoBehaviour
     {
         // Targets are re-chosen every 0.5 s, and only enemies with enemyTag are considered.
         InvokeRepeating("UpdateTarget", 0f, 0.5f);
-        GameObject effectIns = (GameObject) Instantiate(buildeffects, transform.position, Quaternion.identity);
+        GameObject effectIns = Instantiate(buildeffects, transform.position, Quaternion.identity);
 
         Destroy(effectIns, 5f);
     }
@@ -127,7 +127,7 @@ public class LaserTurret : MonoBehaviour
     {
        
          // The effect spawns 1.7 units above the target and lives for 0.1 s.
-         GameObject effectIns = (GameObject) Instantiate(impactEffect,target.transform.position + new Vector3(0,1.7f,0),target.transform.rotation);
+         GameObject effectIns = Instantiate(impactEffect,target.transform.position + new Vector3(0,1.7f,0),target.transform.rotation);
          SesKod.LaserSes = true;
          Destroy(effectIns, .1f);
     }

@@ -23,7 +23,7 @@ public class MachineGunTurret : MonoBehaviour
         // Targets are re-chosen every 0.5 s, and only enemies with enemyTag are considered.
         // Helicopters are ignored.
         InvokeRepeating("UpdateTarget", 0f, 0.5f);
-        GameObject effectIns = (GameObject)Instantiate(buildeffects, transform.position, Quaternion.identity);
+        GameObject effectIns = Instantiate(buildeffects, transform.position, Quaternion.identity);
 
         Destroy(effectIns, 5f);
     }
@@ -87,7 +87,7 @@ public class MachineGunTurret : MonoBehaviour
 
     void Shoot()
     {
-        GameObject bulletGo = (GameObject) Instantiate(bulletPreFabs, firepoint.position, firepoint.rotation);
+        GameObject bulletGo = Instantiate(bulletPreFabs, firepoint.position, firepoint.rotation);
         Bullet bullet = bulletGo.GetComponent<Bullet>();
 
         // The spin and the sound are only triggered when the prefab carries a Bullet.

@@ -15,7 +15,7 @@ public class MoneyTurret : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject effectIns = (GameObject) Instantiate(buildeffects, transform.position, Quaternion.identity);
+        GameObject effectIns = Instantiate(buildeffects, transform.position, Quaternion.identity);
 
         Destroy(effectIns, 4f);
     }

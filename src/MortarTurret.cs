@@ -18,7 +18,7 @@ public class MortarTurret : MonoBehaviour
   void Start()
   {
     InvokeRepeating("UpdateTarget", 0f, 0.5f);
-    GameObject effectIns = (GameObject)Instantiate(buildeffects, transform.position, Quaternion.identity);
+    GameObject effectIns = Instantiate(buildeffects, transform.position, Quaternion.identity);
 
     Destroy(effectIns, 5f);
   }
@@ -91,7 +91,7 @@ public class MortarTurret : MonoBehaviour
   {
   
      
-    GameObject bulletGo = (GameObject) Instantiate(RocketPreFabs, firepoint.position, firepoint.rotation);
+    GameObject bulletGo = Instantiate(RocketPreFabs, firepoint.position, firepoint.rotation);
     Rocket bullet = bulletGo.GetComponent<Rocket>();
     if (bullet != null)
     {

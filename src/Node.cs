@@ -66,7 +66,7 @@ public class Node : MonoBehaviour
 
         PlayerStats.money -= blueprint.cons;
         SesKod.BuildSes=true;
-        GameObject newturret = (GameObject)Instantiate(blueprint.Prefab, GetBuildPosition(), Quaternion.identity);
+        GameObject newturret = Instantiate(blueprint.Prefab, GetBuildPosition(), Quaternion.identity);
         // Turrets sit 4.2 units above the build position.
         newturret.transform.position = newturret.transform.position + new Vector3(0, 4.2f, 0);
         turret = newturret;
@@ -87,7 +87,7 @@ public class Node : MonoBehaviour
         // The blueprint is kept, so a later sale still uses this blueprint's sell amount.
         Destroy(turret);
         SesKod.BuildSes=true;
-        GameObject newturret = (GameObject)Instantiate(turretBlueprint.upgradePrefab, GetBuildPosition(), Quaternion.identity);
+        GameObject newturret = Instantiate(turretBlueprint.upgradePrefab, GetBuildPosition(), Quaternion.identity);
         newturret.transform.position = newturret.transform.position + new Vector3(0, 4.2f, 0);
         turret = newturret;
         isUpgraded = true;

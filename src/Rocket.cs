@@ -43,7 +43,7 @@ public class Rocket : MonoBehaviour
 
     void HitTarget()
     {
-        GameObject effectIns = (GameObject) Instantiate(ImpactEffect, transform.position, transform.rotation);
+        GameObject effectIns = Instantiate(ImpactEffect, transform.position, transform.rotation);
         Destroy(effectIns, 2f);
 
         Damage(target);
