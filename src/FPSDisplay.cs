@@ -19,8 +19,8 @@ public class FPSDisplay : MonoBehaviour
         style.alignment = TextAnchor.UpperLeft;
         style.fontSize = h * 2 / 75;
         style.normal.textColor = Color.blue;
-        float a = 1.0f / deltaTime;
-        string text = string.Format("            FPS:" + a.ToString("0."));
+        float fps = 1.0f / deltaTime;
+        string text = "            FPS:" + fps.ToString("0.");
         GUI.Label(rect, text, style);
     }
 }

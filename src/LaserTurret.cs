@@ -108,8 +108,7 @@ public class LaserTurret : MonoBehaviour
         }
         lineRenderer.SetPosition(0,firepoint.position);
         // The beam's end is raised 1.5 units above the target's pivot.
-        Vector3 target2 = target.position + new Vector3(0,1.5f,0);
-        lineRenderer.SetPosition(1,target2);
+        lineRenderer.SetPosition(1,target.position + new Vector3(0,1.5f,0));
         // The impact effect and laser sound fire roughly every 0.1 s, not every frame.
         if (b > .1f)
         {
