@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class Node : MonoBehaviour
 {
-    private int a;
+    private int clickCount;
 
     public GameObject buildeffects;
     public Color hovercolor;
@@ -37,8 +37,8 @@ public class Node : MonoBehaviour
     void OnMouseDown()
     {
           // The first click on this tile does nothing; every click after that acts.
-          a++;
-        if (a>=2)
+          clickCount++;
+        if (clickCount>=2)
         {
         if (EventSystem.current.IsPointerOverGameObject())
             return;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class NodeUI : MonoBehaviour
 {
     public static bool sag, sol, kapathepsini;
-    public static int a = 0;
+    public static int sellPresses = 0;
     public GameObject panel;
     public GameObject panel2;
     public Text UpgradeCost;
@@ -127,11 +127,11 @@ public class NodeUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Resetting a stops a first sell click from counting toward a later confirmation.
+    /// Resetting sellPresses stops a first sell click from counting toward a later confirmation.
     /// </summary>
     public void Hide()
     {
-        a = 0;
+        sellPresses = 0;
         circle.SetActive(false);
         panel2.SetActive(false);
         panel.SetActive(false);
@@ -144,18 +144,18 @@ public class NodeUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Selling needs two presses, and only the second press sells. a is static, so every NodeUI
+    /// Selling needs two presses, and only the second press sells. sellPresses is static, so every NodeUI
     /// shares the one press count.
     /// </summary>
     public void Sell()
     {
-        a++;
-        if (a >= 2)
+        sellPresses++;
+        if (sellPresses >= 2)
         {
             upgradeButton.interactable = true;
             target.SellTurret();
             BuildManager.instance.DeselectNode();
-            a = 0;
+            sellPresses = 0;
         }
     }
 }

@@ -24,7 +24,7 @@ static class Play
         LevelController.level = LevelController.sonlevel = LevelController.levelWaveBitis = 0;
         LevelController.acik = new bool[15];
         Base.basetrue = WaveSpawner.won = false;
-        NodeUI.a = 0;
+        NodeUI.sellPresses = 0;
         Host.Start(Prefs);
     }
 
