@@ -93,9 +93,7 @@ public class NodeUI : MonoBehaviour
 
             if (target.isUpgraded == false)
             {
-                UpgradeCost.text = string.Empty +
-                                   target.turretBlueprint
-                                       .upgradecons;
+                UpgradeCost.text = string.Empty + target.turretBlueprint.upgradecons;
                 upgradeButton.interactable = true;
             }
             else
@@ -109,9 +107,7 @@ public class NodeUI : MonoBehaviour
             if (target.isSelled == true)
             {
                 upgradeButton.interactable = true;
-                UpgradeCost.text = string.Empty +
-                                   target.turretBlueprint
-                                       .upgradecons;
+                UpgradeCost.text = string.Empty + target.turretBlueprint.upgradecons;
                 target.isSelled = false;
             }
 
