@@ -51,7 +51,7 @@ public class LevelController : MonoBehaviour {
             button[0].SetActive(false);
         }
         // Runs over 14 entries because veri[i] controls acik[i+1], and acik[0] is handled above.
-        for (int i=0; i<14; i++)
+        for (int i=0; i<veri.Length; i++)
         {
             if (veri[i] == 1)
             {
