@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SesKod : MonoBehaviour
 {
-    int soundonoff = 1;  //buton iin ayarlanan deger 1 isee on 0 ise of 
+    int soundonoff = 1;  //buton için ayarlanan deger 1 isee on 0 ise of 
     public GameObject seskodalan;
     public AudioSource vehicleBom;
     public AudioSource avalanche;
