@@ -47,7 +47,7 @@ public static class Scenes
         Add<Menu>("Menu").sceneFader = fader;
         var levels = Add<LevelController>("LevelController");
         levels.sceneFader = fader;
-        for (int i = 0; i < 15; i++) levels.button[i] = Obj("Lock" + (i + 1), levels.gameObject);
+        for (int i = 0; i < levels.button.Length; i++) levels.button[i] = Obj("Lock" + (i + 1), levels.gameObject);
         var tutorial = Add<Tutorial>("Tutorial");
         tutorial.tutorial = new GameObject[19];
         for (int i = 0; i < 19; i++) tutorial.tutorial[i] = Obj("Page" + i, tutorial.gameObject, active: false);

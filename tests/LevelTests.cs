@@ -78,7 +78,7 @@ public class LevelTests
         Build("SelecetStandartTurret", "Node1");
         Do("mouse Node1");
         Do("click NodeUI.Upgrade");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(215, PlayerStats.money);
         Assert.False(Shown("Machine Gun"));
         Assert.True(Shown("Machine Gun 2"));
@@ -97,10 +97,10 @@ public class LevelTests
         Do("mouse Node1");
         Do("mouse Node1");
         Do("click NodeUI.Sell");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.True(Shown("Machine Gun"));
         Do("click NodeUI.Sell");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.False(Shown("Machine Gun"));
         Assert.Equal(312, PlayerStats.money);
         Build("SelecetStandartTurret", "Node1");
@@ -110,7 +110,7 @@ public class LevelTests
         Do("mouse Node1");
         Do("click NodeUI.Sell");
         Do("click NodeUI.Sell");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Build("SelecetStandartTurret", "Node1");
         Do("mouse Node1");
         Do("mouse Node1");
@@ -130,7 +130,7 @@ public class LevelTests
         bool fired = false;
         for (int i = 0; i < 400 && PlayerStats.money < money + 20; i++)
         {
-            Wait(0.02f);
+            Wait(Engine.frame);
             fired |= shot == "Beam" ? Get<LineRenderer>("Beam").enabled : Shown(shot);
         }
         Assert.True(fired);
@@ -179,7 +179,7 @@ public class LevelTests
         enemy.TakeDamage(300);
         enemy.TakeDamage(300);
         enemy.TakeLaserDamage(300);
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(400, PlayerStats.money);
         Assert.Equal(0, WaveSpawner.Lives);
         Assert.True(enemy == null);
@@ -236,7 +236,7 @@ public class LevelTests
         Assert.True(Shown("WonPanel"));
         Assert.Contains("veri1=1", Saved);
         Do("click Menu.continuewon");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.False(Shown("WonPanel"));
         Do("click Menu.nextlevel1");
         Wait(1.1f);
@@ -247,7 +247,7 @@ public class LevelTests
         // After the last level comes the main menu, whose Play resumes level 15.
         Level(15);
         LevelController.levelWaveBitis = 0;
-        Wait(0.02f);
+        Wait(Engine.frame);
         Do("click Menu.nextlevel1");
         Wait(1.1f);
         Assert.Equal(0, Engine.scene);
@@ -263,7 +263,7 @@ public class LevelTests
         Build("SelecetStandartTurret", "Node1");
         Do("mouse Node1");
         Do("click Menu.paused");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Shown("PausePanel"));
         Assert.False(Shown("Panel"));
@@ -290,11 +290,11 @@ public class LevelTests
         Level(1, "ses=1");
         int clicks = Get<AudioSource>("ButtonClick").plays;
         Build("SelecetStandartTurret", "Node1");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(1, Get<AudioSource>("Build").plays);
         Do("click TimeChange.GoGo");
         Do("click TimeChange.Go");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(clicks + 1, Get<AudioSource>("ButtonClick").plays);
         Wait(3);
         Assert.True(Get<AudioSource>("machinegun").plays > 0);

@@ -80,7 +80,7 @@ public class MenuTests
     {
         Start();
         Do("click CameraDondurme.DondurTutorialInfo");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.True(Shown("Page0"));
         Assert.Equal(90f, Find("Main Camera").transform.eulerAngles.y);
         for (int i = 0; i < 20; i++) Do("click Tutorial.Artir");
@@ -92,7 +92,7 @@ public class MenuTests
         for (int i = 0; i < 20; i++) Do("click Tutorial.Azalt");
         Assert.True(Shown("Page0"));
         Do("click CameraDondurme.GeriDondurTutorialInfo");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.False(Shown("Page0"));
         Assert.Equal(0f, Find("Main Camera").transform.eulerAngles.y);
     }
@@ -104,16 +104,16 @@ public class MenuTests
         Do("click CameraDondurme.DondurInfo");
         Assert.Equal(270f, Find("Main Camera").transform.eulerAngles.y);
         for (int i = 0; i < 9; i++) Do("click InfoDownUp.Up");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(-107.5f, Find("InfoPage").transform.position.y);
         Do("click InfoDownUp.down");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(-92f, Find("InfoPage").transform.position.y);
         for (int i = 0; i < 9; i++) Do("click InfoDownUp.down");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(1f, Find("InfoPage").transform.position.y);
         Do("click InfoDownUp.Up");
-        Wait(0.02f);
+        Wait(Engine.frame);
         Assert.Equal(-14.5f, Find("InfoPage").transform.position.y);
         Do("click CameraDondurme.GeriDondurInfo");
         Assert.Equal(0f, Find("Main Camera").transform.eulerAngles.y);
