@@ -140,8 +140,8 @@ public class NodeUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Selling needs two presses, and only the second press sells. sellPresses is static, so every NodeUI
-    /// shares the one press count.
+    /// Selling needs two presses, and only the second press sells. sellPresses is static, so every
+    /// NodeUI shares the one press count.
     /// </summary>
     public void Sell()
     {
